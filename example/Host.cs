@@ -61,6 +61,37 @@ public static class Host {
 				Obj("NewUpdate");
 				menu.horse = Obj("Horse");
 				return;
+			case 2:
+				var bet = Obj("Selection").AddComponent<SelectonScreen>();
+				bet.Rider = Riders();
+				bet.Race = Obj("Race", active: false);
+				bet.purchasemoney = Obj("purchasemoney", active: false);
+				bet.Helpscreen = Obj("Helpscreen");
+				bet.firsthelptext = Obj("firsthelptext", active: false);
+				bet.Secondhelptext = Obj("Secondhelptext", active: false);
+				bet.thirdhelptext = Obj("thirdhelptext", active: false);
+				bet.firsthelp = Obj("firsthelp", active: false);
+				bet.Secondhelp = Obj("Secondhelp", active: false);
+				bet.thirdhelp = Obj("thirdhelp", active: false);
+				bet.racemodelemnet = Obj("racemodelemnet");
+				bet.nextbtn = Obj("nextbtn");
+				bet.backbtn = Obj("backbtn", active: false);
+				Text("Balance");
+				Text("BetAmount");
+				Text("PossibleAmountwin");
+				return;
+			case 3:
+				var race = Obj("Selection").AddComponent<SelectionRacescript>();
+				race.Rider = Riders();
+				string[] buy = { "buysecondgame", "buythird", "buyforth", "buyfifth", "buySixth", "buyseventh", "buyeight" };
+				for (int i = 0; i < buy.Length; i++) Obj(buy[i], parent: race.Rider[i + 1]);
+				race.purchasemoney = Obj("purchasemoney", active: false);
+				race.nextbtn = Obj("nextbtn");
+				race.backbtn = Obj("backbtn", active: false);
+				race.racebtnup = Obj("racebtnup");
+				race.notenooughmoney = Obj("notenooughmoney", active: false);
+				Text("Balance");
+				return;
 			default:
 				Console.WriteLine("level " + level + " is not there");
 				return;
@@ -72,6 +103,19 @@ public static class Host {
 		if (parent != null) g.transform.parent = parent.transform;
 		g.transform.localPosition = new Vector3(x, y, z);
 		g.SetActive(active);
+		return g;
+	}
+
+	/// <summary>The eight horses of a selection screen, only the first shown.</summary>
+	static GameObject[] Riders() {
+		var riders = new GameObject[8];
+		for (int i = 0; i < 8; i++) riders[i] = Obj("Rider_" + (i + 1), active: i == 0);
+		return riders;
+	}
+
+	static GameObject Text(string name) {
+		var g = Obj(name);
+		g.AddComponent<tk2dTextMesh>();
 		return g;
 	}
 

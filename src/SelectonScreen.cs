@@ -57,19 +57,19 @@ public class SelectonScreen : MonoBehaviour {
 		PlayerPrefs.SetInt("Balacne",GameManager.Instance.BalanceAmount);
 
 		// Payout is stake times 4 for win, 3 for place and 2 for show; a stake of 15 on place
-		// gives 45. It is recomputed only while the balance is above 0.
-		if(GameManager.Instance.winselect && GameManager.Instance.BalanceAmount>0)
+		// gives 45. It is recomputed every frame, also when the whole balance is staked.
+		if(GameManager.Instance.winselect)
 		{
 			GameObject.Find("PossibleAmountwin").GetComponent<tk2dTextMesh>().text=""+GameManager.Instance.BetAmount*4;
 			GameManager.Instance.winamount=GameManager.Instance.BetAmount*4;
 		}else
-		if(GameManager.Instance.placeselect && GameManager.Instance.BalanceAmount>0)
+		if(GameManager.Instance.placeselect)
 		{
 			GameObject.Find("PossibleAmountwin").GetComponent<tk2dTextMesh>().text=""+GameManager.Instance.BetAmount*3;
 			GameManager.Instance.winamount=GameManager.Instance.BetAmount*3;
 		}
 		else
-		if(GameManager.Instance.showselect && GameManager.Instance.BalanceAmount>0)
+		if(GameManager.Instance.showselect)
 		{
 			GameObject.Find("PossibleAmountwin").GetComponent<tk2dTextMesh>().text=""+GameManager.Instance.BetAmount*2;
 			GameManager.Instance.winamount=GameManager.Instance.BetAmount*2;

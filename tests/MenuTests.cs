@@ -25,6 +25,15 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
+	public void RatingPopupAfterRacingBlocksTheMenu() {
+		Run("racemode", "backlevel", "HelpBtnUp");
+		Assert.NotNull(Find("RateUs"));
+		Assert.Null(Find("HelpScreen"));
+		Run("Nobtnpress", "HelpBtnUp");
+		Assert.NotNull(Find("HelpScreen"));
+	}
+
+	[Fact]
 	public void ExitDialogBlocksTheMenuUntilNo() {
 		Run("key Escape", "HelpBtnUp", "RaceBtnUp");
 		Assert.NotNull(Find("ExitDialog"));
