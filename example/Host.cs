@@ -92,8 +92,55 @@ public static class Host {
 				race.notenooughmoney = Obj("notenooughmoney", active: false);
 				Text("Balance");
 				return;
-			default:
-				Console.WriteLine("level " + level + " is not there");
+			case 4:
+				// The horses stand side by side at z 0 and run along z; the position counter and
+				// the finish line lie some 20 seconds of running ahead.
+				var track = Obj("Waypoints");
+				track.AddComponent<WaypointsMain>();
+				var waypoints = new[] { Obj("Waypoint_1", 9, 0, 0, track).transform, Obj("Waypoint_2", 9, 0, 700, track).transform, Obj("Waypoint_3", 9, 0, 1400, track).transform };
+				var postions = Obj("Postions");
+				for (int i = 1; i <= 8; i++) {
+					var horse = Obj("Rider_" + i, 2 * i);
+					horse.tag = "Horse";
+					horse.AddComponent<CharacterController>();
+					horse.AddComponent<Animation>();
+					var way = horse.AddComponent<WayPoint>();
+					way.patrolSpeed = 94;
+					way.waypoint = waypoints;
+					Obj("Rider_" + i + "_pos", 4, -0.3f * i, 0, postions);
+					Obj("RRider_" + i, 160, 250);
+				}
+				Trigger("PostionCounter", 1350).AddComponent<PostionCounter>();
+				var win = Trigger("Finish", 1400).AddComponent<Gamwin>();
+				win.postions = postions;
+				Obj("Gamewin");
+				Obj("CameraStuff");
+				Sound("HorsePlay");
+				Sound("HorsePlaySound");
+				Sound("run");
+				Obj("Rotate");
+				Obj("Rotate1");
+				win.FinalCam = Obj("FinalCam");
+				win.Camera1 = Obj("Camera1");
+				win.Camera2 = Obj("Camera2");
+				win.particalsystem = Obj("particalsystem");
+				win.RateUs = Obj("RateUs", active: false);
+				win.Winbar = Obj("TapHorse", 113.73f, 219.58f);
+				win.bar = Obj("bar");
+				win.runbtn = Obj("runbtn");
+				win.speed = Popup("speed");
+				win.speedplus = Popup("speedplus");
+				win.Slowdown = Popup("Slowdown");
+				Popup("Good");
+				Popup("Miss");
+				Popup("Perfect");
+				win.Dialog = Obj("Dialog");
+				win.windialog = Obj("windialog", parent: win.Dialog);
+				Text("WinMoney").transform.parent = win.windialog.transform;
+				win.Losedialog = Obj("Losedialog", parent: win.Dialog);
+				win.lose = Obj("Lose", parent: win.Losedialog);
+				win.lostmoney = Text("LoseMoney");
+				win.lostmoney.transform.parent = win.Losedialog.transform;
 				return;
 		}
 	}
@@ -116,6 +163,21 @@ public static class Host {
 	static GameObject Text(string name) {
 		var g = Obj(name);
 		g.AddComponent<tk2dTextMesh>();
+		return g;
+	}
+
+	/// <summary>A popup of the timing bar: it starts scaled to nothing.</summary>
+	static GameObject Popup(string name) {
+		var g = Obj(name);
+		g.transform.localScale = new Vector3(0, 0, 0);
+		return g;
+	}
+
+	static GameObject Trigger(string name, float z) {
+		var g = Obj(name, 9, 0, z);
+		var box = g.AddComponent<Collider>();
+		box.isTrigger = true;
+		box.size = new Vector3(40, 10, 10);
 		return g;
 	}
 
