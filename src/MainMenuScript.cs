@@ -43,6 +43,7 @@ public class MainMenuScript : MonoBehaviour {
 		if(!PlayerPrefsX.GetBool("cts_unlock_remove_ads") ){
 		ConsoliAds.Instance.ShowInterstitial(0);}
 	   		ConsoliAds.Instance.LogScreen("MainMenuScreen");
+		StoreEvents.OnItemPurchased += delegate { remove_ads(); };
 
 	}
 	
@@ -188,7 +189,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 	public void RestoreBtnUp()
 	{
-		
+		SoomlaStore.RestoreTransactions();
 	}
 	private void Nobtnpress	()
 	{
