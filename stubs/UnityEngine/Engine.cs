@@ -39,10 +39,10 @@ namespace UnityEngine {
 			build(level);
 		}
 
-		/// <summary>Runs one frame; true when it ended in a level load.</summary>
-		public static bool Frame(float step = 1 / 30f) {
+		/// <summary>Runs one frame of 1/30 s; true when it ended in a level load.</summary>
+		public static bool Frame() {
 			frame++;
-			Time.deltaTime = step * Time.timeScale;
+			Time.deltaTime = Time.timeScale / 30;
 			Time.time += Time.deltaTime;
 			foreach (var b in Behaviours())
 				if (!b.started && Alive(b)) {
