@@ -86,7 +86,9 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>Writes the file only when the value changes: some scripts set a value every frame.</summary>
 		static void Set(string key, object value) {
+			if (prefs.TryGetValue(key, out var old) && old.Equals(value)) return;
 			prefs[key] = value;
 			File.WriteAllLines(file, prefs.Select(p => p.Key + (p.Value is int ? "\tint\t" : "\tstring\t") + p.Value));
 		}
