@@ -136,11 +136,10 @@ public static class Host {
 				Popup("Perfect");
 				win.Dialog = Obj("Dialog");
 				win.windialog = Obj("windialog", parent: win.Dialog);
-				Text("WinMoney").transform.parent = win.windialog.transform;
+				Text("WinMoney", win.windialog);
 				win.Losedialog = Obj("Losedialog", parent: win.Dialog);
 				win.lose = Obj("Lose", parent: win.Losedialog);
-				win.lostmoney = Text("LoseMoney");
-				win.lostmoney.transform.parent = win.Losedialog.transform;
+				win.lostmoney = Text("LoseMoney", win.Losedialog);
 				return;
 		}
 	}
@@ -160,8 +159,8 @@ public static class Host {
 		return riders;
 	}
 
-	static GameObject Text(string name) {
-		var g = Obj(name);
+	static GameObject Text(string name, GameObject parent = null) {
+		var g = Obj(name, parent: parent);
 		g.AddComponent<tk2dTextMesh>();
 		return g;
 	}

@@ -25,4 +25,5 @@ public abstract class Play {
 
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static GameManager Game => GameManager.Instance;
+	protected static string Shown(string name) => Find(name).GetComponent<tk2dTextMesh>().text;
 }

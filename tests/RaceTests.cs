@@ -5,7 +5,6 @@ using Xunit;
 public class RaceTests : Play {
 	static Transform Horse(int n) => Find("Rider_" + n).transform;
 	static float Speed(int n) => Find("Rider_" + n).GetComponent<WayPoint>().patrolSpeed;
-	static string Shown(string name) => Find(name).GetComponent<tk2dTextMesh>().text;
 
 	/// <summary>Puts these horses ahead of the rest, 20 apart, so the finish order is known.</summary>
 	static void Ahead(params int[] horses) {

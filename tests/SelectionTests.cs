@@ -4,8 +4,6 @@ using Xunit;
 public class BettingSelectionTests : Play {
 	public BettingSelectionTests() { Run("betmode"); }
 
-	static string Shown(string name) => Find(name).GetComponent<tk2dTextMesh>().text;
-
 	[Fact]
 	public void TutorialLocksTheControlsUntilItsLastStep() {
 		Assert.NotNull(Find("firsthelptext"));
@@ -111,7 +109,7 @@ public class RacingSelectionTests : Play {
 		Run("backlevel", "racemode", "next", "next", "thirdpurchase");
 		Assert.Equal("true", PlayerPrefs.GetString("thirdhorse"));
 		Assert.Equal(100, PlayerPrefs.GetInt("Balacne"));
-		Assert.Equal("100", Find("Balance").GetComponent<tk2dTextMesh>().text);
+		Assert.Equal("100", Shown("Balance"));
 		Assert.NotNull(Find("racebtnup"));
 		Assert.Null(Find("buythird"));
 		Run("forthpurchase");
