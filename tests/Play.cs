@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts the game from the host with a new PlayerPrefs file and types commands.</summary>
-public abstract class Play {
+public abstract class Play : IDisposable {
 	readonly StringWriter output = new StringWriter();
 
 	protected Play() {
@@ -22,6 +22,8 @@ public abstract class Play {
 		output.GetStringBuilder().Clear();
 		return printed;
 	}
+
+	public void Dispose() { File.Delete(Environment.GetEnvironmentVariable("PLAYERPREFS")); }
 
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static GameManager Game => GameManager.Instance;
