@@ -26,35 +26,35 @@ public class PostionCounter : MonoBehaviour {
 			postionCount ++;
 			if(postionCount == 1)
 			{			
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",-0.428f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",-0.428f,"islocal",true));
 			}
 			if(postionCount == 2)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",0.136f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",0.136f,"islocal",true));
 			}
 			if(postionCount == 3)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",0.665,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",0.665,"islocal",true));
 			}
 			if(postionCount == 4)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",1.2,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",1.2,"islocal",true));
 			}
 			if(postionCount == 5)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",1.73f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",1.73f,"islocal",true));
 			}
 			if(postionCount == 6)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",2.272f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",2.272f,"islocal",true));
 			}
 			if(postionCount == 7)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",2.821f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",2.821f,"islocal",true));
 			}
 			if(postionCount == 8)
 			{
-				iTween.MoveTo(GameObject.Find(""+other.gameObject.name+"_pos"),iTween.Hash("x",3.358f,"islocal",true));
+				iTween.MoveTo(GameObject.Find(other.gameObject.name+"_pos"),iTween.Hash("x",3.358f,"islocal",true));
 				postionCount = 0;
 			}
 			}
