@@ -29,8 +29,7 @@ public class MainMenuScript : MonoBehaviour {
 		RateUs.SetActive(false);	
 		GameObject.Find("MMsound").audio.Play();
 		//this is for interstial ads code
-		int Showdialog = PlayerPrefs.GetInt("rating_dialog",0);
-		PlayerPrefs.SetInt("rating_dialog",Showdialog+1);
+		PlayerPrefs.SetInt("rating_dialog",PlayerPrefs.GetInt("rating_dialog",0)+1);
 		// betmode sets IsfirstTimesel and racemode clears it. After racing mode the RateUs popup
 		// appears and blocks menu input until it is dismissed.
 		if (!GameManager.Instance.IsfirstTimesel) {
